@@ -1,0 +1,151 @@
+using System;
+
+namespace Gain.Settings
+{
+using System.Runtime.CompilerServices;
+
+    /// <summary>
+    /// An integer range with its step, and a decimal scale that turns raw values into displayed
+    /// ones. The decimal places say how many digits to show after scaling. Nothing checks that the
+    /// start is at or below the end or that the step is positive. The scale may be negative;
+    /// ConfigureNumericInput then swaps the ends.
+    /// </summary>
+    class ValueRange
+    {
+        #region データ
+
+        ///<summary>Minimum値</summary>
+        private Int32 _min;
+
+        ///<summary>max値</summary>
+        private Int32 _max;
+
+        ///<summary>Increment値</summary>
+        private Int32 _degitset;
+
+        ///<summary>倍率</summary>
+        private Decimal _set;
+
+        ///<summary>小数点以下の桁数</summary>
+        private Int32 _channel;
+        #endregion
+
+        /// <summary>
+        /// コンストラクト
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ValueRange()
+        {
+        }
+
+        /// <summary>
+        /// コンストラクト、初期化
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ValueRange(Int32 min, Int32 max, Int32 degit, Decimal set, Int32 channel)
+        {
+            // Each field is set through its setter, so the constructor and the setters hold the
+            // same values. The parameters map in order to start, end, step, scale and decimal
+            // places.
+            SetStart(min);
+            SetEnd(max);
+            SetStep(degit);
+            SetScale(set);
+            SetDecimalPlaces(channel);
+        }
+
+        #region setget
+        /// <summary>
+        /// Minimum 取得
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Int32 GetStart()
+        {
+            return _min;
+        }
+
+        /// <summary>
+        /// Minimum 設定
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetStart(Int32 min)
+        {
+            _min = min;
+        }
+
+        /// <summary>
+        /// max 取得
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Int32 GetEnd()
+        {
+            return _max;
+        }
+
+        /// <summary>
+        /// max 設定
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetEnd(Int32 max)
+        {
+            _max = max;
+        }
+
+        /// <summary>
+        /// Increment値 取得
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Int32 GetStep()
+        {
+            return _degitset;
+        }
+
+        /// <summary>
+        /// Increment値 設定
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetStep(Int32 degit)
+        {
+            _degitset = degit;
+        }
+
+        /// <summary>
+        /// 倍率 取得
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Decimal GetScale()
+        {
+            // The scale may be negative or zero. Zero makes every scaled limit and the increment
+            // zero.
+            return _set;
+        }
+
+        /// <summary>
+        /// 倍率 設定
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetScale(Decimal set)
+        {
+            _set = set;
+        }
+
+        /// <summary>
+        /// 小数点以下の桁数 取得
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Int32 GetDecimalPlaces()
+        {
+            return _channel;
+        }
+
+        /// <summary>
+        /// 小数点以下の桁数 設定
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetDecimalPlaces(Int32 channel)
+        {
+            _channel = channel;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,41 @@
+namespace PublicRadio.Properties {
+using System.Runtime.CompilerServices;
+    
+    
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal Resources() {
+        }
+
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManagerInstance {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("PublicRadio.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                return resourceCulture;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set {
+                resourceCulture = value;
+            }
+        }
+    }
+}
