@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
-using exUEnjTVCO702KCd9Q;
+using ArrayExtensions;
 
 namespace PublicRadio
 {
@@ -96,6 +96,13 @@ namespace PublicRadio
                 Array.Copy(bytes, password, Math.Min(bytes.Length, LEN_ACCOUNT_PASSWORD));
                 password[Math.Min(bytes.Length, LEN_ACCOUNT_PASSWORD)] = Convert.ToByte(';');
             }
+        }
+
+        public Account()
+        {
+            ip = new byte[SPACE_IP];
+            number = new byte[SPACE_ACCOUNT_NUMBER];
+            password = new byte[SPACE_ACCOUNT_PASSWORD];
         }
     }
 }

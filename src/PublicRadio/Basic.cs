@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Device.Core;
-using exUEnjTVCO702KCd9Q;
+using ArrayExtensions;
 
 namespace PublicRadio
 {

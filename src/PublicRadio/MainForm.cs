@@ -13,6 +13,9 @@ using System.Runtime.InteropServices;
 using System.Configuration;
 using Device.Core;
 using Gain.Settings;
+using ArrayExtensions;
+using ComboBoxes;
+using IniFiles;
 
 namespace PublicRadio
 {
@@ -282,7 +285,7 @@ namespace PublicRadio
             cmbScreenOffMode.SelectedIndex = basic.ScreenOffMode;
             cmbTimbreType.SelectedIndex = basic.TimbreType;
             txtLogo.Text = basic.Logo;
-            cmbPocPlatform.SetSelectedValue(basic.PocPlatform);
+            cmbPocPlatform.SelectByValue(basic.PocPlatform);
             // Rows are removed before refilling so that messages from a previous load do not
             // remain.
             dgvMsg.RowCount = 0;

@@ -1,4 +1,5 @@
 using Device.Core;
+using ArrayExtensions;
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;

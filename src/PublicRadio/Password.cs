@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
-using exUEnjTVCO702KCd9Q;
+using ArrayExtensions;
 
 namespace PublicRadio
 {

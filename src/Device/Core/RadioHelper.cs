@@ -4,6 +4,8 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using Gain.Settings;
+using ArrayExtensions;
+using ComboBoxes;
 
 namespace Device.Core
 {
@@ -232,7 +234,7 @@ using System.Runtime.CompilerServices;
 			{
                 // An unparseable date is stored as six 0xFF bytes; read back, 0xFF prints as "ff",
                 // which BcdToDateString turns into an empty string.
-                ArrayUtil.SetConst<byte>(buffer, 0xff);
+                ArrayUtil.Fill<byte>(buffer, 0xff);
 			}
             return buffer;
         }
@@ -428,13 +430,13 @@ using System.Runtime.CompilerServices;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void PopulateListItems(ListItemSink items, string[] names, int[] indices, int[] values)
         {
-            items.Clear();
+            items.ClearItems();
 
             // Each index selects a matching pair from names and values, so both arrays must be
             // long enough for every index. The list follows the order of indices.
             foreach (int i in indices)
             {
-                items.Add(names[i], values[i]);
+                items.AddItem(names[i], values[i]);
             }
         }
 
