@@ -190,10 +190,13 @@ namespace PublicRadio.Tests
                 {
                     try
                     {
-                        Thread.Sleep(5000);
-                        Process.Start("xdotool", "key ctrl+w").WaitForExit();
-                        for (int i = 0; i < 100 && radio.Memory == null; i++)
+                        // Ctrl+W again until the window is up and the write has landed.
+                        for (int i = 0; i < 300 && radio.Memory == null; i++)
                         {
+                            if (i % 20 == 0)
+                            {
+                                Process.Start("xdotool", "key ctrl+w").WaitForExit();
+                            }
                             Thread.Sleep(100);
                         }
                     }
