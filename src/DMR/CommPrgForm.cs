@@ -43,7 +43,6 @@ namespace DMR
         private Label lblPrompt;
         private ProgressBar prgComm;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             lblPrompt = new System.Windows.Forms.Label();

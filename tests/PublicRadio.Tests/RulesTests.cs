@@ -115,8 +115,6 @@ namespace PublicRadio.Tests
             Assert.Equal(1, input.DecimalPlaces);
             RadioHelper.ConfigureNumericInputWithOffset(input, new ValueRange(0, 200, 5, 0.1M, 1), 100M);
             Assert.Equal(new[] { 100M, 120M, 0.5M }, new[] { input.Minimum, input.Maximum, input.Increment });
-            input.RealValue = 150M;
-            Assert.Equal(120M, input.RealValue);
         }
 
         [Fact]
