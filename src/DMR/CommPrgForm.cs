@@ -146,7 +146,7 @@ namespace DMR
                             }
                             done += len;
                             BeginInvoke(new FirmwareUpdateProgressEventHandler(OnProgress), this,
-                                new FirmwareUpdateProgressEventArgs(done * 100 / Math.Max(total, 1), string.Format("0x{0:X6}", addr), false));
+                                new FirmwareUpdateProgressEventArgs(done * 100 / total, string.Format("0x{0:X6}", addr), false));
                         }
                     }
                     port.Write(new byte[] { CMD_END }, 0, 1);
