@@ -153,6 +153,7 @@ namespace DMR
                 RadioHelper.SetIntroScreenPath(txtIntroScreen.Text);
                 btnWrite.Enabled = true;
             }
+            dialog.Dispose();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -169,6 +170,7 @@ namespace DMR
             // Restores the choices kept in RadioHelper, which start as an empty path and unchecked
             // until this form has been used.
             txtIntroScreen.Text = RadioHelper.GetIntroScreenPath();
+            btnWrite.Enabled = !string.IsNullOrEmpty(txtIntroScreen.Text);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -196,6 +198,7 @@ namespace DMR
             form.END_ADDR.AddRange(new int[] {8192 + DeviceInfo.GetIntroScreenDataSize()});
 
             form.ShowDialog();
+            form.Dispose();
         }
         #endregion
     }

@@ -403,7 +403,7 @@ namespace PublicRadio
                 {
                     flag1 = SG.BitHelper.ClearBit(flag1, 3);
                 }
-                else
+                else if (value == 1)
                 {
                     flag1 = SG.BitHelper.SetBit(flag1, 3);
                 }

@@ -98,9 +98,14 @@ namespace PublicRadio
             }//get
             set
             {
-                // The setter accepts raw values up to 255, past MAX_MIC_GAIN, which the getter
-                // then reads as 0.
-                micGain = (byte)((value - BASE_MIC_GAIN) / SCL_MIC_GAIN);
+                // Steps past MAX_MIC_GAIN throw, as steps outside a byte do, so none is stored for
+                // the getter to read as 0.
+                byte step = (byte)((value - BASE_MIC_GAIN) / SCL_MIC_GAIN);
+                if (step > MAX_MIC_GAIN)
+                {
+                    throw new ArgumentOutOfRangeException("value");
+                }
+                micGain = step;
             }
         }
 

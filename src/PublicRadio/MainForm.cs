@@ -135,7 +135,7 @@ namespace PublicRadio
 
         private void ShowDeviceSate()
         {
-            slblPort.Text = String.Format("找不到设备：{0}", CurCom);
+            slblPort.Text = String.Format(string.IsNullOrEmpty(CurCom) ? "找不到设备：{0}" : "当前端口：{0}", CurCom);
             slblComapny.Text = String.Format("公司名称：{0}", SerialConfig.ReadString("About", "Company", ""));
         }
         private void tmrDetectPort_Tick(object sender, EventArgs e)
@@ -353,12 +353,15 @@ namespace PublicRadio
         }
 
         /// <summary>
-        /// Replaces all five static structures from one image. The array must reach at least
-        /// ADDR_MSG + SPACE_MSG, or Array.Copy throws and the structures copied before that point
-        /// are already replaced.
+        /// Replaces all five static structures from one image. An array shorter than
+        /// ADDR_MSG + SPACE_MSG throws before any structure is replaced.
         /// </summary>
         public static void ByteToData(byte[] eerom)
         {
+            if (eerom.Length < ADDR_MSG + SPACE_MSG)
+            {
+                throw new ArgumentException("参数文件长度不足");
+            }
             byte[] tmp = new byte[SPACE_BASIC];
             // Each block is copied out at its fixed offset, so the offsets here must match
             // DataToByte and the read ranges.
@@ -439,11 +442,11 @@ namespace PublicRadio
                 if (dr == DialogResult.OK && !string.IsNullOrEmpty(ofdMain.FileName))
                 {
                     byte[] dataBase = File.ReadAllBytes(ofdMain.FileName);
-                    // The success message appears before parsing. A file too short for ByteToData
-                    // still throws, and the catch below reports it.
+                    // A file too short for ByteToData throws before anything is replaced, and the
+                    // catch below reports it instead of the success message.
+                    ByteToData(dataBase);
                     MessageBox.Show("打开文件成功！");
                     CurFileName = ofdMain.FileName;
-                    ByteToData(dataBase);
                     DataToControl();
                 }
             }

@@ -131,7 +131,7 @@ namespace SG
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ushort ClearBit(this ushort data, int index, int length)
         {
-            int n = (2 << length) - 1;
+            int n = (1 << length) - 1;
             data = (ushort)(data & ~(n << index));
             return data;
         }

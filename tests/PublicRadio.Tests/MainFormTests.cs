@@ -82,7 +82,7 @@ namespace PublicRadio.Tests
                 Assert.Equal("你好", messages[0, 0].Value);
 
                 File.WriteAllBytes(shortPath, new byte[100]);
-                Assert.Equal(3, Ui.Do(form, "tsmiOpen_Click", Ui.FileName(shortPath), Ui.Press("OK"), Ui.Press("OK")).Count);
+                Assert.Equal(2, Ui.Do(form, "tsmiOpen_Click", Ui.FileName(shortPath), Ui.Press("OK")).Count);
                 Assert.False(form.IsDisposed);
                 Assert.Equal("127.0.0.9", MainForm.account.IP);
             }

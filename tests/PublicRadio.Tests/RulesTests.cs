@@ -53,6 +53,9 @@ namespace PublicRadio.Tests
             Assert.Equal(0xFF, Bytes(basic)[8 + 6]);
             basic.PocPlatform = 2;
             Assert.Equal(2, Bytes(basic)[8]);
+
+            // Clearing a field of a 16-bit value leaves the bit above it.
+            Assert.Equal(0xFFF0, SG.BitHelper.ClearBit((ushort)0xFFFF, 0, 4));
         }
 
         [Fact]
@@ -65,9 +68,8 @@ namespace PublicRadio.Tests
             Assert.Equal(-27.5M, gain.SpkGain);
             gain.MicGain = 35.25M;
             Assert.Equal(35.25M, gain.MicGain);
-            // Raw microphone steps above 63 read as 0 dB.
-            gain.MicGain = 36M;
-            Assert.Equal(0M, gain.MicGain);
+            Assert.Throws<ArgumentOutOfRangeException>(() => gain.MicGain = 36M);
+            Assert.Equal(35.25M, gain.MicGain);
             Assert.Throws<OverflowException>(() => gain.SpkGain = 1M);
         }
 
