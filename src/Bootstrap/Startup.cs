@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 
-#nullable disable
 namespace Bootstrap
 {
     internal class Startup

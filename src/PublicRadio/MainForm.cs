@@ -7,8 +7,6 @@ using DMR;
 using SG;
 using System.IO.Ports;
 using System.IO;
-using System.Collections.Generic;
-using System.Text;
 using System.Runtime.InteropServices;
 using System.Configuration;
 using Device.Core;
