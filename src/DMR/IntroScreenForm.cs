@@ -192,10 +192,10 @@ namespace DMR
             // memory.
             form.OnlyIntroScreen = true;
 
-            // The opening screen is written from address 8192; the end address is that start plus
+            // The opening screen is written from ADDR_INTROSCREEN; the end address is that start plus
             // the device's picture data size, so both lists must stay paired entry for entry.
-            form.START_ADDR.AddRange(new int[] {8192});
-            form.END_ADDR.AddRange(new int[] {8192 + DeviceInfo.GetIntroScreenDataSize()});
+            form.START_ADDR.AddRange(new int[] {MainForm.ADDR_INTROSCREEN});
+            form.END_ADDR.AddRange(new int[] {MainForm.ADDR_INTROSCREEN + DeviceInfo.GetIntroScreenDataSize()});
 
             form.ShowDialog();
             form.Dispose();

@@ -176,32 +176,32 @@ namespace PublicRadio
             }
             RadioHelper.FillComboBoxFromArray(cmbKeyLockMode, Basic.SZ_KEY_LOCK_MODE);
             //时间单位为秒
-            RadioHelper.FillComboBoxMultiplesWithLabel(cmbTot, 0, 9, 30, 0, "00秒"); //发射超时
-            RadioHelper.FillComboBoxMultiplesWithLabel(cmbNoOperationReturn, 0, 9, 10, 0, "00秒");//无操作回铃
-            RadioHelper.FillComboBoxMultiplesWithLabel(cmbPriavteCallAutoReturn, 0, 9, 30, 0, "00秒");//私呼自动回绝时长
+            RadioHelper.FillComboBoxMultiplesWithLabel(cmbTot, Basic.MIN_TOT, Basic.MAX_TOT, Basic.SCL_TOT, 0, "00秒"); //发射超时
+            RadioHelper.FillComboBoxMultiplesWithLabel(cmbNoOperationReturn, Basic.MIN_NO_OPERATION_RETURN, Basic.MAX_NO_OPERATION_RETURN, Basic.SCL_NO_OPERATION_RETURN, 0, "00秒");//无操作回铃
+            RadioHelper.FillComboBoxMultiplesWithLabel(cmbPriavteCallAutoReturn, Basic.MIN_PRIVATE_CALL_AUTO_RETURN, Basic.MAX_PRIVATE_CALL_AUTO_RETURN, Basic.SCL_PRIVATE_CALL_AUTO_RETURN, 0, "00秒");//私呼自动回绝时长
             RadioHelper.FillComboBoxFromArray(cmbScreenOffMode, Basic.SZ_SCREEN_OFF_MODE);//屏幕待机方式
-            RadioHelper.FillComboBoxRange(cmbBrightness, 0, 3); //屏幕亮度等级 1大-3小
-            txtLogo.MaxByteLength = 16; //LOGO字数最大8个中文，16个字母
+            RadioHelper.FillComboBoxRange(cmbBrightness, Basic.MIN_BRIGHTNESS, Basic.MAX_BRIGHTNESS); //屏幕亮度等级 1大-3小
+            txtLogo.MaxByteLength = Basic.LEN_LOGO; //LOGO字数最大8个中文，16个字母
             dgvMsg.SelectionMode = DataGridViewSelectionMode.FullRowSelect;//设置表格行选中
             //密码
-            txtPrgPwd.MaxByteLength = 15;
+            txtPrgPwd.MaxByteLength = Password.LEN_PWD;
             txtPrgPwd.InputString = SZ_PRINT;
             //account
-            txtIp.MaxByteLength = 15;
+            txtIp.MaxByteLength = Account.LEN_IP;
             // The IP box accepts only these characters, up to 15 bytes.
             txtIp.InputString = @"0123456789:.rtfZ";
-            txtAccountNumber.MaxByteLength = 15;
+            txtAccountNumber.MaxByteLength = Account.LEN_ACCOUNT_NUMBER;
             txtAccountNumber.InputString = SZ_PRINT;
-            txtAccountPassword.MaxByteLength = 15;
+            txtAccountPassword.MaxByteLength = Account.LEN_ACCOUNT_PASSWORD;
             txtAccountPassword.InputString = SZ_PRINT;
             // The speaker's raw range 0..255 uses a step of 0.5 and an offset of -127.5. Read as
             // raw × step + offset, raw 0 shows -127.5 and raw 255 shows 0.0.
-            RadioHelper.ConfigureNumericInputWithOffset(nudSpkGain, new ValueRange(0, 255, 1, new decimal(5, 0, 0, false, 1), 5), new decimal(1275, 0, 0, true, 1));
+            RadioHelper.ConfigureNumericInputWithOffset(nudSpkGain, new ValueRange(Gain.MIN_SPK_GAIN, Gain.MAX_SPK_GAIN, Gain.INC_SPK_GAIN, Gain.SCL_SPK_GAIN, Gain.LEN_SPK_GAIN), Gain.BASE_SPK_GAIN);
             nudSpkGain.RealValue = nudSpkGain.Minimum;
             nudSpkGain.Postfix = "0.5dB";
             // The mic's raw range 0..63 uses a step of 0.75 and an offset of -12. Read the same
             // way, raw 0 shows -12.00 and raw 63 shows 35.25.
-            RadioHelper.ConfigureNumericInputWithOffset(nudMicGain, new ValueRange(0, 63, 1, new decimal(75, 0, 0, false, 2), 5), new decimal(-12));
+            RadioHelper.ConfigureNumericInputWithOffset(nudMicGain, new ValueRange(Gain.MIN_MIC_GAIN, Gain.MAX_MIC_GAIN, Gain.INC_MIC_GAIN, Gain.SCL_MIC_GAIN, Gain.LEN_MIC_GAIN), Gain.BASE_MIC_GAIN);
             RadioHelper.FillComboBoxFromArray(cmbRadioTone, Basic.SZ_RADIO_TONE);
 
             RadioHelper.FillComboBoxFromArray(cmbTimbreType, Basic.SZ_TIMBRE_TYPE);
@@ -289,7 +289,7 @@ namespace PublicRadio
             dgvMsg.RowCount = 0;
             // Shows at most 16 messages and stops at the first index outside 1..81. Any later
             // slots are not displayed, even if they hold data.
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < Msg.CNT_MSG; i++)
             {
                 if ((msg.MsgIndex[i] < 1) || (msg.MsgIndex[i] > 81))
                 {
