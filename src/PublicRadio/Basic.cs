@@ -156,8 +156,8 @@ namespace PublicRadio
             {
                 // The number of valid modes depends on the screen type: 7 for a color screen, 3
                 // otherwise.
-                var min = RadioHelper.ColorScreen ? SZ_BACKLIGHT_MODE_COLOR_SCREEN.Length : SZ_BACKLIGHT_MODE.Length;
-                if (backlightMode < min)
+                var modeCount = RadioHelper.ColorScreen ? SZ_BACKLIGHT_MODE_COLOR_SCREEN.Length : SZ_BACKLIGHT_MODE.Length;
+                if (backlightMode < modeCount)
                 {
                     return backlightMode;
                 }
@@ -168,9 +168,9 @@ namespace PublicRadio
             {
                 // Written with the screen type current at the time, so changing
                 // RadioHelper.ColorScreen afterwards can leave a stored value out of range.
-                var min = RadioHelper.ColorScreen ? SZ_BACKLIGHT_MODE_COLOR_SCREEN.Length : SZ_BACKLIGHT_MODE.Length;
+                var modeCount = RadioHelper.ColorScreen ? SZ_BACKLIGHT_MODE_COLOR_SCREEN.Length : SZ_BACKLIGHT_MODE.Length;
 
-                if (value < min)
+                if (value < modeCount)
                 {
                     backlightMode = (byte)value;
                 }
@@ -178,7 +178,7 @@ namespace PublicRadio
                 {
                     // An out-of-range value is ignored, unless the stored byte is itself invalid,
                     // in which case it is reset to 1.
-                    if (backlightMode >= min)
+                    if (backlightMode >= modeCount)
                     {
                         backlightMode = 1;
                     }

@@ -37,7 +37,7 @@ using System.Runtime.CompilerServices;
         static private bool is_write_intro_screen;
 
         ///<summary>オープニング画面のファイル名</summary>
-        static private string inx_image;
+        static private string intro_screen_path;
 
         static RadioHelper()
         {
@@ -93,13 +93,13 @@ using System.Runtime.CompilerServices;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetIntroScreenPath()
         {
-            return inx_image;
+            return intro_screen_path;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetIntroScreenPath(string value)
         {
-            inx_image = value;
+            intro_screen_path = value;
         }
 
         #endregion

@@ -21,13 +21,13 @@ using System.Runtime.CompilerServices;
         private Int32 _max;
 
         ///<summary>Increment値</summary>
-        private Int32 _degitset;
+        private Int32 _step;
 
         ///<summary>倍率</summary>
-        private Decimal _set;
+        private Decimal _scale;
 
         ///<summary>小数点以下の桁数</summary>
-        private Int32 _channel;
+        private Int32 _decimalPlaces;
         #endregion
 
         /// <summary>
@@ -42,16 +42,16 @@ using System.Runtime.CompilerServices;
         /// コンストラクト、初期化
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ValueRange(Int32 min, Int32 max, Int32 degit, Decimal set, Int32 channel)
+        public ValueRange(Int32 min, Int32 max, Int32 step, Decimal scale, Int32 decimalPlaces)
         {
             // Each field is set through its setter, so the constructor and the setters hold the
             // same values. The parameters map in order to start, end, step, scale and decimal
             // places.
             SetStart(min);
             SetEnd(max);
-            SetStep(degit);
-            SetScale(set);
-            SetDecimalPlaces(channel);
+            SetStep(step);
+            SetScale(scale);
+            SetDecimalPlaces(decimalPlaces);
         }
 
         #region setget
@@ -97,16 +97,16 @@ using System.Runtime.CompilerServices;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Int32 GetStep()
         {
-            return _degitset;
+            return _step;
         }
 
         /// <summary>
         /// Increment値 設定
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SetStep(Int32 degit)
+        public void SetStep(Int32 step)
         {
-            _degitset = degit;
+            _step = step;
         }
 
         /// <summary>
@@ -117,16 +117,16 @@ using System.Runtime.CompilerServices;
         {
             // The scale may be negative or zero. Zero makes every scaled limit and the increment
             // zero.
-            return _set;
+            return _scale;
         }
 
         /// <summary>
         /// 倍率 設定
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SetScale(Decimal set)
+        public void SetScale(Decimal scale)
         {
-            _set = set;
+            _scale = scale;
         }
 
         /// <summary>
@@ -135,16 +135,16 @@ using System.Runtime.CompilerServices;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Int32 GetDecimalPlaces()
         {
-            return _channel;
+            return _decimalPlaces;
         }
 
         /// <summary>
         /// 小数点以下の桁数 設定
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SetDecimalPlaces(Int32 channel)
+        public void SetDecimalPlaces(Int32 decimalPlaces)
         {
-            _channel = channel;
+            _decimalPlaces = decimalPlaces;
         }
         #endregion
     }

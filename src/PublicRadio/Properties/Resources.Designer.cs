@@ -15,7 +15,7 @@ using System.Runtime.CompilerServices;
         }
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManagerInstance {
+        internal static global::System.Resources.ResourceManager ResourceManager {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
