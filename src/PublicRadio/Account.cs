@@ -39,7 +39,7 @@ namespace PublicRadio
             {
                 // Stops at the first byte that is not a digit or '.', so the ';' terminator or
                 // 0xFF fill ends the address.
-                var array = ip.TakeWhile(c => c >= (byte)'0' && c <= (byte)'9' || c == Convert.ToByte('.') && c != Convert.ToByte(';')).ToArray();
+                var array = ip.TakeWhile(c => c >= '0' && c <= '9' || c == '.' && c != ';').ToArray();
                 var s = Encoding.ASCII.GetString(array);
                 // GetString never returns null here, so this branch only ever replaces an empty
                 // string with an empty string.
@@ -68,7 +68,7 @@ namespace PublicRadio
             {
                 // Reads printable ASCII up to ';' or the first non-printable byte such as the 0xFF
                 // fill.
-                var array = number.TakeWhile(c => c >= 32 && c <= 126 && c != Convert.ToByte(';')).ToArray();
+                var array = number.TakeWhile(c => c >= 32 && c <= 126 && c != ';').ToArray();
                 return Encoding.ASCII.GetString(array);
             }
             set
@@ -86,7 +86,7 @@ namespace PublicRadio
             get
             {
                 // Same rule as Number: printable ASCII up to ';' or the fill.
-                var array = password.TakeWhile(c => c >= 32 && c <= 126 && c != Convert.ToByte(';')).ToArray();
+                var array = password.TakeWhile(c => c >= 32 && c <= 126 && c != ';').ToArray();
                 return Encoding.ASCII.GetString(array);
             }
             set

@@ -297,10 +297,9 @@ namespace PublicRadio
                 }
                 dgvMsg.Rows.Add(msg.MsgBody[i].Content, msg.MsgBody[i].UserName, msg.MsgBody[i].ReadedState, msg.MsgBody[i].DateTime);
             }
-            int rowHeight = dgvMsg.ColumnHeadersHeight;
             // The margin is the header height minus the font height, taken after the header has
             // auto-sized.
-            _rowMargins = rowHeight - dgvMsg.Font.Height;
+            _rowMargins = dgvMsg.ColumnHeadersHeight - dgvMsg.Font.Height;
             chkPrgPwdSwitch.Checked = password.PwdSwitch;
             txtPrgPwd.Text = password.Pwd;
             txtIp.Text = account.IP;

@@ -48,7 +48,7 @@ namespace PublicRadio
             {
                 // Reading ends at the first non-printable byte, which for a short value is the
                 // 0xFF fill.
-                var array = pwd.TakeWhile(c => c >= (byte)' ' && c <= (byte)'~').ToArray();
+                var array = pwd.TakeWhile(c => c >= ' ' && c <= '~').ToArray();
                 return Encoding.ASCII.GetString(array);
             }
             set

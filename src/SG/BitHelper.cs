@@ -100,7 +100,7 @@ namespace SG
             byt = byt.ClearBit(index, length);
             // The value is masked to length bits so that extra high bits stay out of neighbouring
             // fields. For example, index 4, length 2 and value 7 store only 0b11.
-            byt = (byte)((byte)((value & mask) << index) | byt);
+            byt = (byte)(((value & mask) << index) | byt);
             return byt;
         }
         /// <summary>

@@ -134,8 +134,7 @@ using System.Runtime.CompilerServices;
                 encoding = Encoding.Default;
             }
 
-            Byte[] bytes = encoding.GetBytes(data);
-            return bytes;
+            return encoding.GetBytes(data);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -446,7 +445,7 @@ using System.Runtime.CompilerServices;
             // With a negative scale the stored end gives the smaller value, so the ends are
             // swapped to keep Minimum at or below Maximum. For example, start 0, end 10 and scale
             // -0.5 give Minimum -5 and Maximum 0. The increment is made positive.
-            if (range.GetScale() < (decimal)0.0)
+            if (range.GetScale() < 0)
             {
                 num.Minimum = range.GetEnd() * range.GetScale();
                 num.Maximum = range.GetStart() * range.GetScale();
@@ -469,7 +468,7 @@ using System.Runtime.CompilerServices;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ConfigureNumericInputWithOffset(NumericInput num, ValueRange range, decimal add)
         {
-            if (range.GetScale() < (decimal)0.0)
+            if (range.GetScale() < 0)
             {
                 // Same as ConfigureNumericInput, with add shifting both ends after scaling. For
                 // example, add 100 with a scaled range of -5 to 0 gives 95 to 100; the increment
