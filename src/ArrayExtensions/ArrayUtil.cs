@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace ArrayExtensions
 {
@@ -8,7 +7,6 @@ namespace ArrayExtensions
     /// </summary>
     internal static class ArrayUtil
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Fill<T>(this T[] array, T value) where T : struct
         {
             for (int i = 0; i < array.Length; i++)
@@ -17,7 +15,6 @@ namespace ArrayExtensions
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void FillRange<T>(this T[] array, T value, int start, int count) where T : struct
         {
             // Only the upper end is checked. For example, start=2 and count=3 pass on a length-5
@@ -32,7 +29,6 @@ namespace ArrayExtensions
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RemoveAt<T>(this T[] array, int index)
         {
             int i = index;
@@ -45,7 +41,6 @@ namespace ArrayExtensions
             array[i] = default(T);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RemoveAndSet<T>(this T[] array, int index, T last) where T : struct
         {
             int i = index;
@@ -57,7 +52,6 @@ namespace ArrayExtensions
             array[i] = last;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool StartsWith(this byte[] array, byte[] prefix)
         {
             // A longer prefix can never match, and an empty prefix always matches.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using ComboItems;
 
@@ -14,20 +13,17 @@ namespace ComboBoxes
     {
         private Hashtable ItemList;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ListItemSink()
         {
             ItemList = new Hashtable();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearItems()
         {
             Items.Clear();
             ItemList.Clear();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddItem(string text, int value)
         {
             int index = Items.Add(new ComboItem(text, value));
@@ -39,7 +35,6 @@ namespace ComboBoxes
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SelectByValue(int value)
         {
             bool found = false;
@@ -64,7 +59,6 @@ namespace ComboBoxes
             base.SelectedIndex = -1;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public int GetSelectedValue()
         {
             if (SelectedItem is ComboItem item)

@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace ComboItems
 {
     /// <summary>
@@ -17,12 +15,10 @@ namespace ComboItems
 
         public string Text
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return _text;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 _text = value;
@@ -31,25 +27,21 @@ namespace ComboItems
 
         public object Value
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return _value;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 _value = value;
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
             return _text;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ComboItem(string text, object value)
         {
             _text = text;

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using PublicRadio;
 using Device.Core;
 
-using System.Runtime.CompilerServices;
-
 namespace DMR
 {
     ///<summary>オープニング画面書き込み画面</summary>
@@ -41,7 +39,6 @@ namespace DMR
         /// 使用中のリソースをすべてクリーンアップします。
         /// </summary>
         /// <param name="disposing">マネージ リソースを破棄する場合は true を、破棄しない場合は false を指定します。</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -52,7 +49,6 @@ namespace DMR
         }
         #endregion
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             chkWriteIntroScreen = new System.Windows.Forms.CheckBox();
@@ -130,7 +126,6 @@ namespace DMR
         /// <summary>
         /// コンストラクト
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public IntroScreenForm()
         {
             InitializeComponent();
@@ -138,7 +133,6 @@ namespace DMR
 
         #region イベント
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnBrowse_Click(object sender, EventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
@@ -156,7 +150,6 @@ namespace DMR
             dialog.Dispose();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void IntroScreenForm_Load(object sender, EventArgs e)
         {
             StringBuilder sb = new StringBuilder();
@@ -173,7 +166,6 @@ namespace DMR
             btnWrite.Enabled = !string.IsNullOrEmpty(txtIntroScreen.Text);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void IntroScreenForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Saving on close keeps the check box and path for the next time the form opens; they
@@ -182,7 +174,6 @@ namespace DMR
             RadioHelper.SetIntroScreenPath(txtIntroScreen.Text);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnWrite_Click(object sender, EventArgs e)
         {
             CommPrgForm form = new CommPrgForm();

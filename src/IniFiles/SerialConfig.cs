@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
@@ -32,12 +31,10 @@ namespace IniFiles
 
         public static string IniPath
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return iniPath;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 iniPath = value;
@@ -47,26 +44,22 @@ namespace IniFiles
         /// <summary>
         /// The constructor is private, yet it overwrites the path shared by all callers.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private SerialConfig(string path)
         {
             IniPath = path;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static int ReadInt(string section, string key, int defaultValue)
         {
             // The API returns defaultValue when the section or key is absent.
             return GetPrivateProfileInt(section, key, defaultValue, IniPath);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WriteInt(string section, string key, int value)
         {
             WritePrivateProfileString(section, key, value.ToString(), IniPath);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ReadString(string section, string key, string defaultValue)
         {
             StringBuilder result = new StringBuilder(1024);
@@ -76,7 +69,6 @@ namespace IniFiles
             return result.ToString();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ReadString(string section, string key, string defaultValue, int size)
         {
             // A negative size is clamped only for the StringBuilder capacity. The API still
@@ -86,13 +78,11 @@ namespace IniFiles
             return result.ToString();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void WriteString(string section, string key, string value)
         {
             WritePrivateProfileString(section, key, value, IniPath);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DeleteKey(string section, string key)
         {
             // A null value removes the key, and a null key (see DeleteSection) removes the whole
@@ -100,13 +90,11 @@ namespace IniFiles
             WritePrivateProfileString(section, key, null, IniPath);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DeleteSection(string section)
         {
             WritePrivateProfileString(section, null, null, IniPath);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static int GetSectionNames(out string[] sections)
         {
             int size = 32767;
@@ -128,7 +116,6 @@ namespace IniFiles
             return 0;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static int ReadSectionPairs(string section, out string[] keys, out string[] values)
         {
             byte[] buffer = new byte[65535];
@@ -172,7 +159,6 @@ namespace IniFiles
             return 0;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static SerialConfig()
         {
             // This runs before first use, so IniPath is set, based on the startup folder, without

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace SG
 {
@@ -12,7 +11,6 @@ namespace SG
         /// <summary>
         /// 获取二进制第index位的值
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool GetBit(this byte byt, int index)
         {
             return Convert.ToBoolean((byt >> index) & 1);
@@ -20,7 +18,6 @@ namespace SG
         /// <summary>
         /// 获取二进制第index位起的length位的值
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte GetBit(this byte byt, int index, int length)
         {
             byte mask = GetMask(length);
@@ -32,7 +29,6 @@ namespace SG
         /// 获取掩码,长度为length,index 从0开始:例如:length=4:00001111
         /// </summary>
         /// <returns> 掩码</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte GetMask(int length)
         {
             // The result is cut to a byte. Length 0 gives 0, length 8 gives 0xFF, and longer
@@ -42,7 +38,6 @@ namespace SG
         /// <summary>
         /// 从左边开始获取掩码,长度为length,index 从0开始:例如:1,4:01111000
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte GetMask(int index, int length)
         {
             byte mask = GetMask(length);
@@ -54,7 +49,6 @@ namespace SG
         /// 将二进制中的第index位清除
         /// </summary>
         /// <returns> 清除后的值</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte ClearBit(this byte byt, int index)
         {
             byt = (byte)(byt & ~(1 << index));
@@ -63,7 +57,6 @@ namespace SG
         /// <summary>
         /// 将二进制中的index位起始到index+length位清除
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte ClearBit(this byte byt, int index, int length)
         {
             byte mask = GetMask(index, length);
@@ -73,7 +66,6 @@ namespace SG
         /// <summary>
         /// 将二进制中的第index位设置为1
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte SetBit(this byte byt, int index)
         {
             byt = (byte)(byt | (1 << index));
@@ -82,7 +74,6 @@ namespace SG
         /// <summary>
         /// 将二进制中的index位起length位设置为1
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte SetBit(this byte byt, int index, int length)
         {
             byte mask = GetMask(index, length);
@@ -92,7 +83,6 @@ namespace SG
         /// <summary>
         /// 将二进制中的index位起length位的值改为value的length位的值
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte SetBit(this byte byt, int index, int length, int value)
         {
             int mask = GetMask(length);
@@ -106,7 +96,6 @@ namespace SG
         /// <summary>
         /// 将n位置1的位,在二进制中反置
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte ReverseBit(this byte byt, int index, int length)
         {
             byte mask = GetMask(index, length);
@@ -118,7 +107,6 @@ namespace SG
         /// <summary>
         /// 将index位反置
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static byte ReverseBit(this byte byt, int index)
         {
             byt = (byte)(byt ^ (1 << index));
@@ -128,7 +116,6 @@ namespace SG
         /// <summary>
         /// 将二进制中的index位起始到index+length位清除
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static ushort ClearBit(this ushort data, int index, int length)
         {
             int n = (1 << length) - 1;

@@ -9,8 +9,6 @@ using ComboBoxes;
 
 namespace Device.Core
 {
-using System.Runtime.CompilerServices;
-
     ///<summary>system全体に渡る共通定数</summary>
     class RadioHelper
     {
@@ -52,13 +50,11 @@ using System.Runtime.CompilerServices;
 
         #region 設定値
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetCurrentPassword()
         {
             return pass_word;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetCurrentPassword(string value)
         {
             pass_word = value;
@@ -66,37 +62,31 @@ using System.Runtime.CompilerServices;
 
         public static bool ColorScreen
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return is_color_screen;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 is_color_screen = value;
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool GetWriteIntroScreen()
         {
             return is_write_intro_screen;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetWriteIntroScreen(bool value)
         {
             is_write_intro_screen = value;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetIntroScreenPath()
         {
             return intro_screen_path;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetIntroScreenPath(string value)
         {
             intro_screen_path = value;
@@ -112,7 +102,6 @@ using System.Runtime.CompilerServices;
         ///</summary>
         ///<param name="data">string</param>
         ///<returns>byte配列</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static public byte[] StringToBytes(string data)
         {
             return StringToBytesWithEncoding(data, PublicRadio.Properties.Settings.Default.CharCode);
@@ -124,7 +113,6 @@ using System.Runtime.CompilerServices;
         ///<param name="data">string</param>
         ///<param name="charcode">文字コード</param>
         ///<returns>byte配列</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static public byte[] StringToBytesWithEncoding(string data, String charcode)
         {
             Encoding encoding = Encoding.GetEncoding(charcode);
@@ -137,7 +125,6 @@ using System.Runtime.CompilerServices;
             return encoding.GetBytes(data);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static public String BytesToString(byte[] data)
         {
             return BytesToStringWithEncoding(data, PublicRadio.Properties.Settings.Default.CharCode);
@@ -149,7 +136,6 @@ using System.Runtime.CompilerServices;
         ///<param name="data">byte配列</param>
         ///<param name="charcode">文字コード</param>
         ///<returns>string</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static public String BytesToStringWithEncoding(byte[] data, String charcode)
         {
             Encoding encoding = Encoding.GetEncoding(charcode);
@@ -174,7 +160,6 @@ using System.Runtime.CompilerServices;
         }
 
         //--------------------------------------------------------
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static public byte ToBcdByte(int num)
         {
             // The decimal digits are read as hexadecimal, so 25 becomes 0x25. Only 0 to 99 give a
@@ -184,7 +169,6 @@ using System.Runtime.CompilerServices;
         }
 
         //--------------------------------------------------------
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static public byte FromBcdByte(byte data)
         {
             // The reverse: 0x25 prints as "25" and parses as 25. A nibble above 9, such as 0x1A
@@ -193,7 +177,6 @@ using System.Runtime.CompilerServices;
         }
 
         //--------------------------------------------------------
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static public string BcdToDateString(byte[] data)
         {
             // A short array, non-BCD bytes or an impossible date all give an empty string instead
@@ -212,7 +195,6 @@ using System.Runtime.CompilerServices;
             }
         }
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
         static public byte[] DateStringToBcd(string data)
         {
             DateTime date;
@@ -245,7 +227,6 @@ using System.Runtime.CompilerServices;
         /// <param name="structObj"></param>
         /// <param name="size"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static public byte[] StructureToBytes(object structObj, int size)
         {
             byte[] bytes = new byte[size];
@@ -267,7 +248,6 @@ using System.Runtime.CompilerServices;
         /// <param name="bytes"></param>
         /// <param name="type"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static public object BytesToStructure(byte[] bytes, Type type)
         {
             int size = Marshal.SizeOf(type);
@@ -295,7 +275,6 @@ using System.Runtime.CompilerServices;
         /// </summary>
         /// <param name="comb">Combobox</param>
         /// <param name="data"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void FillComboBoxFromArray(ComboBox comb, string[] data)
         {
             Int32 i = 0;
@@ -317,7 +296,6 @@ using System.Runtime.CompilerServices;
         /// <param name="comb">Combobox</param>
         /// <param name="min"></param>
         /// <param name="max"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void FillComboBoxRange(ComboBox comb, Int32 min, Int32 max)
         {
             Int32 i;
@@ -340,7 +318,6 @@ using System.Runtime.CompilerServices;
         /// <param name="max"></param>
         /// <param name="cmp"></param>
         /// <param name="cmpitem"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void FillComboBoxRangeWithLabel(ComboBox comb, Int32 min, Int32 max, Int32 cmp, string cmpitem)
         {
             Int32 i;
@@ -370,7 +347,6 @@ using System.Runtime.CompilerServices;
         /// <param name="min"></param>
         /// <param name="max"></param>
         /// <param name="pitch">1項あたりの数値</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void FillComboBoxMultiples(ComboBox comb, Int32 min, Int32 max, Int32 pitch)
         {
             Int32 i;
@@ -393,7 +369,6 @@ using System.Runtime.CompilerServices;
         /// <param name="pitch">1項あたりの値</param>
         /// <param name="cmp"></param>
         /// <param name="cmpitem"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void FillComboBoxMultiplesWithLabel(ComboBox comb, Int32 min, Int32 max, Int32 pitch, Int32 cmp, string cmpitem)
         {
             int i, num;
@@ -426,7 +401,6 @@ using System.Runtime.CompilerServices;
         /// <param name="names"></param>
         /// <param name="indices"></param>
         /// <param name="values"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void PopulateListItems(ListItemSink items, string[] names, int[] indices, int[] values)
         {
             items.ClearItems();
@@ -439,7 +413,6 @@ using System.Runtime.CompilerServices;
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ConfigureNumericInput(NumericInput num, ValueRange range)
         {
             // With a negative scale the stored end gives the smaller value, so the ends are
@@ -465,7 +438,6 @@ using System.Runtime.CompilerServices;
             num.SetDecimalPlaces(range.GetDecimalPlaces());
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ConfigureNumericInputWithOffset(NumericInput num, ValueRange range, decimal add)
         {
             if (range.GetScale() < 0)

@@ -2,8 +2,6 @@ using System;
 
 namespace Gain.Settings
 {
-using System.Runtime.CompilerServices;
-
     /// <summary>
     /// An integer range with its step, and a decimal scale that turns raw values into displayed
     /// ones. The decimal places say how many digits to show after scaling. Nothing checks that the
@@ -33,7 +31,6 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// コンストラクト
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ValueRange()
         {
         }
@@ -41,7 +38,6 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// コンストラクト、初期化
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ValueRange(Int32 min, Int32 max, Int32 step, Decimal scale, Int32 decimalPlaces)
         {
             // Each field is set through its setter, so the constructor and the setters hold the
@@ -58,7 +54,6 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Minimum 取得
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Int32 GetStart()
         {
             return _min;
@@ -67,7 +62,6 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Minimum 設定
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetStart(Int32 min)
         {
             _min = min;
@@ -76,7 +70,6 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// max 取得
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Int32 GetEnd()
         {
             return _max;
@@ -85,7 +78,6 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// max 設定
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetEnd(Int32 max)
         {
             _max = max;
@@ -94,7 +86,6 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Increment値 取得
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Int32 GetStep()
         {
             return _step;
@@ -103,7 +94,6 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Increment値 設定
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetStep(Int32 step)
         {
             _step = step;
@@ -112,7 +102,6 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// 倍率 取得
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Decimal GetScale()
         {
             // The scale may be negative or zero. Zero makes every scaled limit and the increment
@@ -123,7 +112,6 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// 倍率 設定
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetScale(Decimal scale)
         {
             _scale = scale;
@@ -132,7 +120,6 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// 小数点以下の桁数 取得
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Int32 GetDecimalPlaces()
         {
             return _decimalPlaces;
@@ -141,7 +128,6 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// 小数点以下の桁数 設定
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetDecimalPlaces(Int32 decimalPlaces)
         {
             _decimalPlaces = decimalPlaces;

@@ -1,5 +1,4 @@
 namespace PublicRadio.Properties {
-using System.Runtime.CompilerServices;
     
     
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
@@ -10,13 +9,11 @@ using System.Runtime.CompilerServices;
         
         private static global::System.Globalization.CultureInfo resourceCulture;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal Resources() {
         }
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("PublicRadio.Properties.Resources", typeof(Resources).Assembly);
@@ -28,11 +25,9 @@ using System.Runtime.CompilerServices;
         
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Globalization.CultureInfo Culture {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 return resourceCulture;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set {
                 resourceCulture = value;
             }
