@@ -17,7 +17,7 @@ namespace IniFiles
         [DllImport("kernel32.dll", EntryPoint = "WritePrivateProfileString", CharSet = CharSet.Ansi)]
         private static extern long WritePrivateProfileString(string section, string key, string value, string filePath);
 
-        [DllImport("kernel32.DLL ", EntryPoint = "GetPrivateProfileInt", CharSet = CharSet.Ansi)]
+        [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileInt", CharSet = CharSet.Ansi)]
         private static extern int GetPrivateProfileInt(string section, string key, int defaultValue, string filePath);
 
         [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileString", CharSet = CharSet.Ansi)]
@@ -26,7 +26,7 @@ namespace IniFiles
         [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileSectionNames", CharSet = CharSet.Ansi)]
         public static extern int GetPrivateProfileSectionNames(IntPtr buffer, int size, string filePath);
 
-        [DllImport("kernel32.DLL ", EntryPoint = "GetPrivateProfileSection", CharSet = CharSet.Ansi)]
+        [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileSection", CharSet = CharSet.Ansi)]
         private static extern int GetPrivateProfileSection(string section, byte[] buffer, int size, string filePath);
 
         public static string IniPath
